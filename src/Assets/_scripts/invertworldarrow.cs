@@ -1,0 +1,20 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+
+[Serializable]
+public class invertworldarrow : MonoBehaviour
+{
+	public Texture2D[] tex;
+	public float levelnum;
+	
+	public invertworldarrow()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		renderer.material.SetTexture("_MainTex",tex[UnityEngine.Mathf.CeilToInt(levelnum)]);
+	}
+}

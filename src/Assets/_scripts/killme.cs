@@ -1,0 +1,27 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+
+[Serializable]
+public class killme : MonoBehaviour
+{
+	public bool kill;
+	public GameObject par;
+	
+	public killme()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		if (PlayerPrefs.GetInt("unisuperhero_invertworld") != 0)
+		{
+			transform.LookAt(Camera.main.transform);
+		}
+		if (kill)
+		{
+			UnityEngine.Object.Destroy(par);
+		}
+	}
+}

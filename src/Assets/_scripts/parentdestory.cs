@@ -1,0 +1,23 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+
+[Serializable]
+public class parentdestory : MonoBehaviour
+{
+	public GameObject child;
+	
+	public parentdestory()
+	{
+	}
+	
+	
+	public virtual void Update()
+	{
+		if (!child)
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+
+[Serializable]
+public class score : MonoBehaviour
+{
+	public bool ones;
+	private int temp;
+	public TextMesh textdisplay;
+	
+	public score()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		if (ones)
+		{
+			ones = false;
+			temp=MadLevelManager.MadLevelProfile.GetProfileInteger("unisuperhero_currentscore");
+			textdisplay.text = string.Concat("Score :",temp);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class Rigidbodysleep : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        rigidbody.Sleep();
+    }
+}

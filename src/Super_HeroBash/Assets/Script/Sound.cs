@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class Sound : MonoBehaviour
+{
+    public float factor = 1f;
+
+    public virtual void Update()
+    {
+        audio.volume = PlayerPrefs.GetFloat("uisuperhero_Music") * factor;
+    }
+}
