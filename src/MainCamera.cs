@@ -90,7 +90,7 @@ public class MainCamera : MonoBehaviour
         if (nexleve)
         {
             curname = currentlevel[(currentlevel.Length - 2)] + string.Empty + currentlevel[(currentlevel.Length - 1)];
-            int levelname = MadLevelManager.MadLevelProfile.GetProfileInteger(curname) + 1;
+            int levelname = int.Parse(curname) + 1;
             if (levelname <= 9)
             {
                 string levelname1 = "0" + levelname;
