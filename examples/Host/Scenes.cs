@@ -120,7 +120,7 @@ public static class Scenes
         villainControl.childdisable1 = Body(villain);
         villainControl.childdisable1.gameObject.AddComponent<Villen_TextureAnimation>().tex = new[] { Art("villen") };
 
-        GameObject wooden = Thing("wooden", -2, 1);
+        GameObject wooden = Thing("wooden", -5, 2);
         wooden.AddComponent<AudioSource>().clip = Sound("knock");
         wooden.AddComponent<woodensound>();
         Thing("floor", 0, -6).transform.localScale = new Vector3(20, 1, 1);

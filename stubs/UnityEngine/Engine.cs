@@ -88,6 +88,7 @@ namespace UnityEngine
             SendAll(live, "LateUpdate");
             GUI.labels.Clear();
             GUI.buttons.Clear();
+            GUI.clickUsed = false;
             SendAll(live, "OnGUI");
             Resume(r => r.body.Current is WaitForEndOfFrame);
             foreach (var due in doomed.ToArray())

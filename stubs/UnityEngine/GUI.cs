@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): immediate-mode GUI. It draws nothing; it keeps what the last OnGUI
 // pass drew (labels and buttons with their screen rects, y down from the top) for the host to print.
-// A button is true when the left button went down this frame inside its rect.
+// A button is true when the left button went down this frame inside its rect; as in Unity, the first button
+// that takes a click uses it up.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,6 +15,7 @@ namespace UnityEngine
         public static readonly List<KeyValuePair<string, Rect>> labels = new List<KeyValuePair<string, Rect>>();
         public static readonly List<KeyValuePair<string, Rect>> buttons = new List<KeyValuePair<string, Rect>>();
         static Vector2 window;
+        internal static bool clickUsed;
 
         public static void DrawTexture(Rect position, Texture2D image, ScaleMode scaleMode, bool alphaBlend = true, float imageAspect = 0)
         {
@@ -33,7 +35,8 @@ namespace UnityEngine
         {
             position = OnScreen(position);
             buttons.Add(new KeyValuePair<string, Rect>(text, position));
-            return Input.GetMouseButtonDown(0) && position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+            if (clickUsed || !Input.GetMouseButtonDown(0) || !position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))) return false;
+            return clickUsed = true;
         }
 
         public static bool Button(Rect position, Texture2D image)

@@ -1,0 +1,195 @@
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+    // Job 1: level start and HUD.
+    [Fact]
+    public void Job1_LevelStartResetsAndHudCountsTheScoreUp()
+    {
+        Play.Load("Level01");
+        PlayerPrefs.SetInt("unisuperhero_currentscore", 300);
+        PlayerPrefs.SetInt("unisuperhero_invertworld", 1);
+        Play.Run("load Level01", "wait 0.05");
+        Assert.Equal(0, PlayerPrefs.GetInt("unisuperhero_currentscore"));
+        Assert.Equal(0, PlayerPrefs.GetInt("unisuperhero_invertworld"));
+        Assert.Equal(new[] { "Score : 0", "star", "star", "star", "OutSkirts" }, Play.Labels());
+        Play.Get<MainCamera>("MainCamera").score += 1000;
+        Play.Run("wait 0.2");
+        Assert.Contains("Score : 1000", Play.Labels());
+    }
+
+    // Job 1: the timer bar runs down and the stars follow the elapsed time (thresholds 36, 72, 110).
+    [Fact]
+    public void Job1_StarsFallAtEachTimeThresholdAndTheTimerStops()
+    {
+        Play.Load("Level01");
+        var main = Play.Get<MainCamera>("MainCamera");
+        int[] expected = { 3, 2, 1, 0 };
+        float[] seconds = { 359, 1, 360, 380 };
+        for (int i = 0; i < 4; i++)
+        {
+            Engine.Frame(seconds[i]);
+            Assert.Equal(expected[i], main.finalscreen.starcount);
+        }
+        Assert.Equal(110, main.gametime);
+        Assert.False(main.timer);
+    }
+
+    // Job 2: tapping breaks the block at once, the jail only once every villain is gone.
+    [Fact]
+    public void Job2_TapBreaksTheBlockAndTheJailAfterTheVillains()
+    {
+        Play.Load("Level01");
+        Play.Run("click 160 448", "click 608 384");
+        Assert.False(GameObject.Find("wooden"));
+        Assert.Contains("disappear", Engine.sounds);
+        Assert.True(GameObject.Find("jail"));
+        Play.Run("hit villen RedBall", "wait 2", "click 608 384", "wait 1.5");
+        Assert.False(GameObject.Find("jail"));
+        Assert.Contains("Score : 6000", Play.Labels());
+    }
+
+    // Job 3: pause menu; job 2: a click does nothing while a menu is up.
+    [Fact]
+    public void Job3_PauseStopsTimeAndItsButtonsResumeReloadOrLeave()
+    {
+        Play.Load("Level01");
+        Play.Run("wait 0.1");
+        var main = Play.Get<MainCamera>("MainCamera");
+        Play.Press("pause");
+        Assert.Equal(0, Time.timeScale);
+        Assert.False(main.timer);
+        Play.Run("click 160 448");
+        Assert.True(GameObject.Find("wooden"));
+        Play.Press("Continue");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(main.timer);
+        Play.Run("wait 0.1", "click 160 448");
+        Assert.False(GameObject.Find("wooden"));
+        Play.Press("pause");
+        Play.Run("wait 0.02");
+        Play.Press("Try Again");
+        Assert.Equal(2, Play.loads);
+        Assert.True(GameObject.Find("wooden"));
+        Play.Run("wait 0.1");
+        Play.Press("pause");
+        Play.Run("wait 0.02");
+        Play.Press("LevelSelect");
+        Assert.Equal("LevelSelect", Application.loadedLevelName);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    // Job 4: help menu.
+    [Fact]
+    public void Job4_HelpButtonOpensTheHelpWindowAndPage()
+    {
+        Play.Load("Level01");
+        Play.Run("wait 0.1");
+        Play.Press("Help");
+        Play.Run("wait 0.1");
+        Assert.Equal(0, Time.timeScale);
+        Assert.DoesNotContain("Help", GUI.buttons.ConvertAll(b => b.Key));
+        Play.Press("Continue");
+        Assert.Equal(1, Time.timeScale);
+        Play.Run("wait 0.1");
+        Play.Press("Help");
+        Play.Run("wait 0.1");
+        Play.Press("Game");
+        Assert.Equal(1, Time.timeScale);
+        Play.Run("wait 0.1");
+        Play.Press("helppage");
+        Play.Run("wait 0.1");
+        Assert.DoesNotContain("helppage", GUI.buttons.ConvertAll(b => b.Key));
+        Assert.Contains("Help", GUI.buttons.ConvertAll(b => b.Key));
+    }
+
+    // Job 5: level complete, what it saves, and Next.
+    [Fact]
+    public void Job5_LevelCompleteShowsScoreBonusHiScoreAndSaves()
+    {
+        Play.Load("Level01");
+        Play.Win();
+        Assert.Contains("Level Complete", Play.Labels());
+        Assert.Contains("Score : 11000", Play.Labels());
+        Assert.Contains("Bonus : 1000", Play.Labels());
+        Assert.Contains("Hi-Score : 11000", Play.Labels());
+        Assert.Equal(11000, PlayerPrefs.GetInt("SH_Level01_hiscore"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Level01_star_3"));
+        Assert.Equal(3, PlayerPrefs.GetInt("SH_Level01"));
+        Assert.Equal(5, PlayerPrefs.GetInt("SH_Level02"));
+        Play.Press("", 0);
+        Assert.Equal("Level02", Application.loadedLevelName);
+        Assert.Equal(1, PlayerPrefs.GetInt("Level01_completed"));
+    }
+
+    // Job 5: the bonus counts up frame by frame to the time bonus.
+    [Fact]
+    public void Job5_BonusCountsUp()
+    {
+        Play.Load("Level01");
+        Play.Run("hit villen RedBall", "wait 2", "click 608 384", "hit RedBall RedBox", "wait 4.75");
+        Assert.Contains("Level Complete", Play.Labels());
+        Assert.DoesNotContain("Bonus : 1000", Play.Labels());
+        Play.Run("wait 1");
+        Assert.Contains("Bonus : 1000", Play.Labels());
+    }
+
+    // Job 5: a slow finish has only sad stars, no star points, a smaller time bonus, and is saved as completed without stars (4).
+    [Fact]
+    public void Job5_NoStarsGiveNoStarPoints()
+    {
+        Play.Load("Level01");
+        Engine.Frame(1100);
+        Play.Win();
+        Assert.Contains("Bonus : 450", Play.Labels());
+        Assert.Contains("Score : 7450", Play.Labels());
+        Assert.Equal(4, PlayerPrefs.GetInt("SH_Level01"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Level01_star_1"));
+    }
+
+    // Job 5: the hi-score is saved only when beaten; Retry reloads the level.
+    [Fact]
+    public void Job5_HiScoreKeptUnlessBeatenAndRetryReloads()
+    {
+        Play.Load("Level01");
+        PlayerPrefs.SetInt("SH_Level01_hiscore", 20000);
+        Play.Win();
+        Assert.Contains("Hi-Score : 20000", Play.Labels());
+        Play.Press("", 1);
+        Assert.Equal(2, Play.loads);
+        Assert.Equal("Level01", Application.loadedLevelName);
+    }
+
+    // Job 5: Next on the last level sets the credits and loads LevelSelect.
+    [Fact]
+    public void Job5_NextOnTheLastLevelLoadsLevelSelect()
+    {
+        Play.Load("Level02");
+        Play.Win();
+        Play.Press("", 0);
+        Assert.Equal("LevelSelect", Application.loadedLevelName);
+        Assert.Equal(1, PlayerPrefs.GetInt("SH_credits"));
+    }
+
+    // Job 5 (issue 6): a level's next level is its own number plus one.
+    [Fact]
+    public void Job5_NextLevelNameFollowsTheCurrentNumber()
+    {
+        Play.Load("Level09", () => Play.New<MainCamera>("MainCamera"));
+        Assert.Equal("Level10", Play.Get<MainCamera>("MainCamera").nextlevelname);
+    }
+
+    // Job 11: a ball that falls out reloads the level, once.
+    [Fact]
+    public void Job11_BallFallingOutReloadsTheLevelOnce()
+    {
+        Play.Load("Level01");
+        GameObject ball = GameObject.Find("RedBall");
+        Play.Run("enter RedBall floor", "wait 0.1");
+        Assert.Equal(2, Play.loads);
+        Assert.False(ball);
+        Assert.True(GameObject.Find("RedBall"));
+        Assert.Equal(0, PlayerPrefs.GetInt("End_un"));
+    }
+}
