@@ -135,11 +135,12 @@ public class LevelTests
         Assert.Contains("Bonus : 1000", Play.Labels());
     }
 
-    // Job 5: a slow finish has only sad stars, no star points, a smaller time bonus, and is saved as completed without stars (4).
+    // Job 5: a slow finish has only sad stars, no star points, a smaller time bonus, and an unlocked level (5) is saved as completed without stars (4).
     [Fact]
     public void Job5_NoStarsGiveNoStarPoints()
     {
         Play.Load("Level01");
+        PlayerPrefs.SetInt("SH_Level01", 5);
         Engine.Frame(1100);
         Play.Win();
         Assert.Contains("Bonus : 450", Play.Labels());
