@@ -57,6 +57,11 @@ static class Play
         return thing.AddComponent<T>();
     }
 
+    public static GameObject Prefab(string name)
+    {
+        return Engine.Prefab(new GameObject(name));
+    }
+
     // Knocks the villain out, breaks the jail and rescues the person, then waits for the level-complete window.
     public static void Win()
     {

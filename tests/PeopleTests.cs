@@ -1,0 +1,104 @@
+using UnityEngine;
+using Xunit;
+
+public class PeopleTests
+{
+    // Job 6: a person touching its own box sleeps, spawns its particles and score, fades out and counts 1000.
+    [Fact]
+    public void Job6_PersonTouchingItsBoxIsRescued()
+    {
+        Play.Load("Level01");
+        Play.Run("wait 0.05", "hit RedBall RedBox");
+        Assert.True(Play.Get<Rigidbody>("RedBall").IsSleeping());
+        Assert.True(GameObject.Find("redparticles(Clone)"));
+        Assert.True(GameObject.Find("scorepopup(Clone)"));
+        Play.Run("wait 0.5");
+        Assert.True(GameObject.Find("RedBall"));
+        Play.Run("wait 1");
+        Assert.False(GameObject.Find("RedBall"));
+        Assert.Contains("Score : 1000", Play.Labels());
+    }
+
+    // Job 6: the colour changer recolours a person (name, box name, texture) and removes a villain with smoke and score.
+    [Fact]
+    public void Job6_ColourChangerRecoloursThePersonAndRemovesVillains()
+    {
+        Play.Load("Level01");
+        PeopleColorChanger changer = null;
+        Engine.Build(() =>
+        {
+            changer = Play.New<PeopleColorChanger>("changecolor");
+            changer.colo = 2;
+            changer.mat = new Material();
+            changer.smokecolor = new[] { Play.Prefab("redsmoke"), Play.Prefab("greensmoke"), Play.Prefab("yellowsmoke") };
+            changer.smoke = Play.Prefab("smoke");
+            changer.score = Play.Prefab("points");
+        });
+        Play.Run("wait 0.05");
+        Assert.Equal("red", Play.Get<Renderer>("RedBallBody").material.GetTexture("_MainTex").name);
+        Play.Run("enter RedBall changecolor", "wait 0.05");
+        Assert.Equal(Color.blue, changer.mat.GetColor("_Color"));
+        Assert.True(GameObject.Find("greensmoke(Clone)"));
+        Assert.Equal("GreenBox", Play.Get<People_Controller>("GreenBall").objectnamebox);
+        Assert.Equal("green", Play.Get<Renderer>("RedBallBody").material.GetTexture("_MainTex").name);
+        Play.Run("enter villen changecolor", "wait 0.05");
+        Assert.False(GameObject.Find("villen"));
+        Assert.True(GameObject.Find("smoke(Clone)"));
+        Assert.True(GameObject.Find("points(Clone)"));
+    }
+
+    // Job 7: a villain hit by the named ball spawns smoke and score, fades, is removed and counts 5000.
+    [Fact]
+    public void Job7_VillainHitByTheBallIsKnockedOut()
+    {
+        Play.Load("Level01");
+        Play.Run("wait 0.05");
+        Assert.Equal("villen", Play.Get<Renderer>("villenBody").material.GetTexture("_MainTex").name);
+        Play.Run("hit villen wooden");
+        Assert.False(GameObject.Find("smoke(Clone)"));
+        Play.Run("hit villen RedBall");
+        Assert.True(GameObject.Find("smoke(Clone)"));
+        Play.Run("wait 2");
+        Assert.False(GameObject.Find("villen"));
+        Assert.True(Play.Get<MainCamera>("MainCamera").destroyjail);
+        Assert.Contains("Score : 5000", Play.Labels());
+    }
+
+    // Job 7: the villain's sound plays at intervals, and changes to its last sound once the villain is gone.
+    [Fact]
+    public void Job7_VillainSoundChangesWhenItIsGone()
+    {
+        villensound sound = null;
+        Play.Load("Test", () =>
+        {
+            sound = new GameObject("villainsound").AddComponent<villensound>();
+            sound.gameObject.AddComponent<AudioSource>();
+            sound.sound = new AudioClip[6];
+            for (int i = 0; i < 6; i++) sound.sound[i] = new AudioClip { name = "laugh" + i, length = 1 };
+            sound.villen = new GameObject("villen");
+        });
+        Play.Run("wait 3.1");
+        Assert.Single(Engine.sounds);
+        Assert.NotEqual("laugh5", Engine.sounds[0]);
+        UnityEngine.Object.Destroy(sound.villen);
+        Engine.sounds.Clear();
+        Play.Run("wait 4");
+        Assert.Equal(new[] { "laugh5" }, Engine.sounds);
+    }
+
+    // Job 9: a broken jail leaves two halves pushed apart and a score popup, plays its sound once, and the person cheers.
+    [Fact]
+    public void Job9_BrokenJailSplitsAndSoundsOnce()
+    {
+        Play.Load("Level01");
+        Play.Run("wait 0.05");
+        UnityEngine.Object.Destroy(GameObject.Find("jail"));
+        Play.Run("wait 0.05");
+        Assert.True(GameObject.Find("jailleft(Clone)").rigidbody.velocity.x < 0);
+        Assert.True(GameObject.Find("jailright(Clone)").rigidbody.velocity.x > 0);
+        Assert.True(GameObject.Find("scorepopup(Clone)"));
+        Play.Run("wait 1");
+        Assert.Single(Engine.sounds.FindAll(s => s == "jailbreak"));
+        Assert.Equal("redjoy", Play.Get<Renderer>("RedBallBody").material.GetTexture("_MainTex").name);
+    }
+}
