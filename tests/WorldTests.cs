@@ -144,7 +144,7 @@ public class WorldTests
         {
             text = new GameObject("scoretext").AddComponent<TextMesh>();
             text.gameObject.AddComponent<score>().textdisplay = text;
-            text.GetComponent<score>().ones = true;
+            text.gameObject.GetComponent<score>().ones = true;
             burst = new GameObject("finalstar").AddComponent<finalstar>();
             burst.starobject = new GameObject("starobject");
             burst.starpartical = Play.Prefab("sparks");

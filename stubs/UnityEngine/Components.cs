@@ -61,7 +61,6 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool useGravity = true;
-        public float mass = 1;
         public Vector3 velocity;
         bool sleeping;
 
@@ -71,7 +70,7 @@ namespace UnityEngine
 
         public void AddForce(Vector3 force)
         {
-            velocity = velocity + force * (0.02f / mass);
+            velocity = velocity + force * 0.02f;
             sleeping = false;
         }
     }
@@ -133,9 +132,8 @@ namespace UnityEngine
         {
             get
             {
-                foreach (GameObject gameObject in Engine.scene)
-                    if (gameObject.GetComponent<Camera>()) return gameObject.GetComponent<Camera>();
-                return null;
+                GameObject holder = Engine.scene.Find(g => g.GetComponent<Camera>());
+                return holder ? holder.GetComponent<Camera>() : null;
             }
         }
 

@@ -151,24 +151,14 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Animation animation { get { return GetComponent<Animation>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
+        public Animation animation { get { return gameObject.GetComponent<Animation>(); } }
+        public Renderer renderer { get { return gameObject.GetComponent<Renderer>(); } }
 
         public override string name
         {
             get { return gameObject.name; }
             set { gameObject.name = value; }
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
-        public T GetComponent<T>() where T : Component
-        {
-            return gameObject.GetComponent<T>();
         }
 
         internal virtual void CopyTo(Component clone, Dictionary<Object, Object> copies)
