@@ -60,15 +60,16 @@ public static class Program
         return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
-    // The loaded level, what the last GUI pass drew (a button with the point that clicks it) and the sounds started.
+    // The loaded level, what the last GUI pass drew (a button with its rect, y down, and the point that clicks it)
+    // and the sounds started.
     static void Report()
     {
         Console.WriteLine("level " + Application.loadedLevelName + (Time.timeScale == 0 ? " (paused)" : ""));
         foreach (var label in GUI.labels)
             Console.WriteLine("  label \"" + label.Key + "\"");
         foreach (var button in GUI.buttons)
-            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  button \"{0}\" click {1:0} {2:0}",
-                button.Key, button.Value.x + button.Value.width / 2, Screen.height - button.Value.y - button.Value.height / 2));
+            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  button \"{0}\" rect {1} click {2:0} {3:0}", button.Key,
+                button.Value, button.Value.x + button.Value.width / 2, Screen.height - button.Value.y - button.Value.height / 2));
         if (Engine.sounds.Count > 0) Console.WriteLine("  sounds " + string.Join(", ", Engine.sounds));
         Engine.sounds.Clear();
     }
