@@ -27,25 +27,23 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length;
-        readonly List<KeyValuePair<string, AnimationCurve>> curves = new List<KeyValuePair<string, AnimationCurve>>();
-        readonly List<Type> types = new List<Type>();
+        readonly List<(Type type, string property, AnimationCurve curve)> curves = new List<(Type, string, AnimationCurve)>();
 
         public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
         {
-            types.Add(type);
-            curves.Add(new KeyValuePair<string, AnimationCurve>(propertyName, curve));
+            curves.Add((type, propertyName, curve));
             length = Math.Max(length, curve.end);
         }
 
         internal void Apply(GameObject target, float time)
         {
-            for (int i = 0; i < curves.Count; i++)
+            foreach (var (type, property, curve) in curves)
             {
-                Component component = target.GetComponent(types[i]);
-                string[] path = curves[i].Key.Split('.');
-                FieldInfo field = types[i].GetField(path[0]);
+                Component component = target.GetComponent(type);
+                string[] path = property.Split('.');
+                FieldInfo field = type.GetField(path[0]);
                 if (!component || field == null) continue;
-                object value = curves[i].Value.Evaluate(time);
+                object value = curve.Evaluate(time);
                 if (path.Length > 1)
                 {
                     object boxed = field.GetValue(component);
