@@ -47,6 +47,33 @@ public class PeopleTests
         Assert.True(GameObject.Find("points(Clone)"));
     }
 
+    // Job 6: a box person hit by the object it names fades with its clip and is removed when the clip ends; others leave it be.
+    [Fact]
+    public void Job6_BoxPersonHitByItsObjectFadesAndIsRemoved()
+    {
+        People_Disappear_Cube box = null;
+        Play.Load("Test", () =>
+        {
+            box = Play.New<People_Disappear_Cube>("RedCube");
+            box.objectname = "RedBox";
+            box.gameObject.AddComponent<Rigidbody>();
+            box.gameObject.AddComponent<Renderer>();
+            var fade = new AnimationClip { name = "redbal1" };
+            fade.SetCurve("", typeof(People_Disappear_Cube), "lerpedColor.a", AnimationCurve.Linear(0, 1, 0.5f, 0));
+            box.gameObject.AddComponent<Animation>().AddClip(fade, "redbal1");
+            new GameObject("RedBox").AddComponent<Collider>();
+            new GameObject("wooden").AddComponent<Collider>();
+        });
+        Play.Run("wait 0.05", "hit RedCube wooden", "wait 1");
+        Assert.False(box.star);
+        Assert.Equal(1, box.lerpedColor.a);
+        Play.Run("hit RedCube RedBox", "wait 0.25");
+        Assert.True(box.rigidbody.IsSleeping());
+        Assert.InRange(box.renderer.material.GetColor("_Color").a, 0.4f, 0.6f);
+        Play.Run("wait 0.35");
+        Assert.False(GameObject.Find("RedCube"));
+    }
+
     // Job 7: a villain hit by the named ball spawns smoke and score, fades, is removed and counts 5000.
     [Fact]
     public void Job7_VillainHitByTheBallIsKnockedOut()

@@ -104,9 +104,9 @@ namespace UnityEngine
         void Play(AnimationState state)
         {
             if (state == null) return;
+            if (!state.enabled) state.time = 0;
             foreach (AnimationState other in states) other.enabled = false;
             state.enabled = true;
-            state.time = 0;
         }
 
         public void Stop(string name)
