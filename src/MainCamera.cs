@@ -103,14 +103,14 @@ public class MainCamera : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (score > 0) animscorefun();
+		if (score > 0 && Event.current.type == EventType.Repaint) animscorefun();
         if (guidisplay)
         {
 			float alphavalue = 1;
 			Color newcolor = GUI.color;
 			newcolor.a = alphavalue;
 			GUI.color = newcolor;
-            if (timer)
+            if (timer && Event.current.type == EventType.Repaint)
             {
                 gametime1 += factor * Time.deltaTime / 100;
                 gametime = (int)gametime1;
@@ -214,7 +214,7 @@ public class MainCamera : MonoBehaviour
 			newcolor1 = GUI.color;
 			newcolor1.a = alphavalue2;
 			GUI.color = newcolor1;
-            alphavalue1 += 2 * Time.deltaTime;
+            if (Event.current.type == EventType.Repaint) alphavalue1 += 2 * Time.deltaTime;
         }
         else
         {
@@ -320,7 +320,7 @@ public class MainCamera : MonoBehaviour
             bonuspoint = 0;
             displaybonus = tempbonuspoint;
         }
-        if (bonuspoint > 0)
+        if (bonuspoint > 0 && Event.current.type == EventType.Repaint)
         {
             bonuspoint -= Mathf.RoundToInt(Time.deltaTime * 1000);
             displaybonus += Mathf.RoundToInt(Time.deltaTime * 1000);

@@ -15,6 +15,10 @@ public class LevelTests
         Assert.Equal(0, PlayerPrefs.GetInt("unisuperhero_invertworld"));
         Assert.Equal(new[] { "Score : 0", "star", "star", "star", "OutSkirts" }, Play.Labels());
         Play.Get<MainCamera>("MainCamera").score += 1000;
+        Event.current = new Event { type = EventType.Layout };
+        Play.Get<MainCamera>("MainCamera").OnGUI(); // a layout pass counts nothing: 100 a frame
+        Play.Run("wait 0.05");
+        Assert.Contains("Score : 300", Play.Labels());
         Play.Run("wait 0.2");
         Assert.Contains("Score : 1000", Play.Labels());
     }
@@ -30,6 +34,8 @@ public class LevelTests
         for (int i = 0; i < 4; i++)
         {
             Engine.Frame(seconds[i]);
+            Event.current = new Event { type = EventType.Layout };
+            main.OnGUI(); // Unity calls OnGUI for layout as well as repaint: the clock runs once a frame
             Assert.Equal(expected[i], main.finalscreen.starcount);
         }
         Assert.Equal(110, main.gametime);

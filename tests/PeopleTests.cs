@@ -91,6 +91,24 @@ public class PeopleTests
         Assert.Contains("Score : 5000", Play.Labels());
     }
 
+    // Jobs 6, 7: a person, a villain or the story's person that lands on the platform "left" moves with it.
+    [Fact]
+    public void Job7_PeopleAndVillainsRideThePlatformTheyLandOn()
+    {
+        foreach (string[] rider in new[] { new[] { "Level01", "RedBall" }, new[] { "Level01", "villen" }, new[] { "Story", "RedBall" } })
+        {
+            Play.Load(rider[0]);
+            Engine.Build(() => new GameObject("left").AddComponent<Collider>());
+            Play.Run("wait 0.05", "hit " + rider[1] + " left", "wait 0.05");
+            Vector3 start = GameObject.Find(rider[1]).transform.position;
+            GameObject.Find("left").transform.position += new Vector3(1, 0.5f, 0);
+            Play.Run("wait 0.05");
+            Vector3 end = GameObject.Find(rider[1]).transform.position;
+            Assert.Equal(start.x + 1, end.x, 3);
+            Assert.Equal(start.y + 0.5f, end.y, 3);
+        }
+    }
+
     // Job 7: the villain's sound plays at intervals, and changes to its last sound once the villain is gone.
     [Fact]
     public void Job7_VillainSoundChangesWhenItIsGone()

@@ -96,6 +96,7 @@ public class WorldTests
         Assert.False(body.useGravity);
         Assert.Equal(0.3f, body.velocity.y, 3);
         Assert.False(GameObject.Find("gravitypower"));
+        Assert.Equal(body.transform, GameObject.Find("glow(Clone)").transform.parent);
     }
 
     // Job 10: the trigger turns the world and the background and killme faces the camera; the way back undoes it.

@@ -89,6 +89,7 @@ namespace UnityEngine
             GUI.labels.Clear();
             GUI.buttons.Clear();
             GUI.clickUsed = false;
+            Event.current = new Event { type = EventType.Repaint };
             SendAll(live, "OnGUI");
             Resume(r => r.body.Current is WaitForEndOfFrame);
             foreach (var due in doomed.ToArray())

@@ -6,6 +6,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    // The event that OnGUI is called for. Unity calls OnGUI for each event of a frame (layout, input, repaint);
+    // the stand-in calls it once a frame, as the repaint, which also takes the frame's click.
+    public enum EventType { Layout, Repaint }
+
+    public class Event
+    {
+        public static Event current;
+        public EventType type;
+    }
+
     public static class GUI
     {
         public delegate void WindowFunction(int id);

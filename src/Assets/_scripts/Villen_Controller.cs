@@ -77,17 +77,14 @@ public class Villen_Controller : MonoBehaviour
 		if (collision.gameObject.name == "left")
 		{
 			activePlatform = collision.collider.transform;
+			activeGlobalPlatformPoint = transform.position;
+			activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
 		}
 		
 	}
 	
 	public virtual void Update()
 	{
-		if (activePlatform != null)
-		{
-			activeGlobalPlatformPoint = transform.position;
-			activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
-		}
 		if (activePlatform != null)
 		{
 			UnityEngine.Vector3 newGlobalPlatformPoint = activePlatform.TransformPoint(activeLocalPlatformPoint);
@@ -98,6 +95,11 @@ public class Villen_Controller : MonoBehaviour
 		else
 		{
 			lastPlatformVelocity = UnityEngine.Vector3.zero;
+		}
+		if (activePlatform != null)
+		{
+			activeGlobalPlatformPoint = transform.position;
+			activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
 		}
 		rig = childdisable1.parentwake;
 		if (rig && rigones)

@@ -25,7 +25,7 @@ public class gravitypower : MonoBehaviour
 			
 			obj = (GameObject) UnityEngine.Object.Instantiate(eff,other.gameObject.transform.position,UnityEngine.Quaternion.identity);
 			
-			obj.transform.parent = other.gameObject.transform;
+			obj.transform.parent = transform;
 			UnityEngine.Object.Destroy(other.gameObject);
 		}
 	}

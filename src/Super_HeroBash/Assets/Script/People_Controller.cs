@@ -63,7 +63,11 @@ public class People_Controller : MonoBehaviour
             }
         }
         if (collision.gameObject.name == "left")
+        {
             activePlatform = collision.collider.transform;
+            activeGlobalPlatformPoint = transform.position;
+            activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
+        }
     }
 
     public virtual void Update()
@@ -71,12 +75,6 @@ public class People_Controller : MonoBehaviour
         childdisable2.changecolor = changecolor;
         objectname = childdisable2.objectname;
         objectnamebox = childdisable2.objectnamebox;
-
-        if (activePlatform != null)
-        {
-            activeGlobalPlatformPoint = transform.position;
-            activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
-        }
 
         if (activePlatform != null)
         {
@@ -90,6 +88,12 @@ public class People_Controller : MonoBehaviour
         }
         else
             lastPlatformVelocity = Vector3.zero;
+
+        if (activePlatform != null)
+        {
+            activeGlobalPlatformPoint = transform.position;
+            activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
+        }
 
         rig = childdisable1.parentwake;
 

@@ -50,17 +50,15 @@ public class Redsphere_story : MonoBehaviour
                     Instantiate(score, new Vector3(transform.position.x, transform.position.y, transform.position.z - 1f), Quaternion.identity);
             }
         if (collision.gameObject.name == "left")
+        {
             activePlatform = collision.collider.transform;
+            activeGlobalPlatformPoint = transform.position;
+            activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
+        }
     }
 
     public virtual void Update()
     {
-        if (activePlatform != null)
-        {
-            activeGlobalPlatformPoint = transform.position;
-            activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
-        }
-
         if (activePlatform != null)
         {
             var newGlobalPlatformPoint = activePlatform.TransformPoint(activeLocalPlatformPoint);
@@ -73,6 +71,12 @@ public class Redsphere_story : MonoBehaviour
         }
         else
             lastPlatformVelocity = Vector3.zero;
+
+        if (activePlatform != null)
+        {
+            activeGlobalPlatformPoint = transform.position;
+            activeLocalPlatformPoint = activePlatform.InverseTransformPoint(transform.position);
+        }
 
         rig = childdisable1.parentwake;
 
