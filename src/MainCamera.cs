@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class MainCamera : MonoBehaviour
@@ -231,24 +229,24 @@ public class MainCamera : MonoBehaviour
 
 	public virtual void helpmenu()
 	{
-		object openfeintwidth = default(object);
+		float openfeintwidth;
 		if (!hiscorescreen) GUI.DrawTexture(new Rect(0, 0, helpwindowfunRect.height * 1.12f, helpwindowfunRect.height * 1.12f), escapeBG, ScaleMode.StretchToFill);
 		else GUI.DrawTexture(new Rect(0, 0, helpwindowfunRect.height * 1.12f, helpwindowfunRect.height * 1.12f), escapeBG, ScaleMode.StretchToFill);
 		GUI.skin = ski1;
 		GUI.Label(new Rect(helpwindowfunRect.x * escapelevelname1, helpwindowfunRect.y * escapelevelname2, 500, 100), levelname);
 		if (MadLevelManager.MadLevelProfile.GetProfileInteger("SH_ipad") == 0) openfeintwidth = helpwindowfunRect.width * 0.17f;
 		else openfeintwidth = helpwindowfunRect.width * 0.22f;
-		if (GUI.Button(new Rect(RuntimeServices.UnboxSingle(openfeintwidth), helpwindowfunRect.height * 0.325f, helpwindowfunRect.width * 0.6f, helpwindowfunRect.height * 0.2f), "Game"))
+		if (GUI.Button(new Rect(openfeintwidth, helpwindowfunRect.height * 0.325f, helpwindowfunRect.width * 0.6f, helpwindowfunRect.height * 0.2f), "Game"))
 		{
 			helpscreen.displayhelpmenu = false;
 			raycast = true;
 			helpscreen.display = true;
 			Time.timeScale = 1f;
 		}
-		if (GUI.Button(new Rect(RuntimeServices.UnboxSingle(openfeintwidth), helpwindowfunRect.height * 0.525f, helpwindowfunRect.width * 0.6f, helpwindowfunRect.height * 0.2f), "Video"))
+		if (GUI.Button(new Rect(openfeintwidth, helpwindowfunRect.height * 0.525f, helpwindowfunRect.width * 0.6f, helpwindowfunRect.height * 0.2f), "Video"))
 		{
 		}
-		if (GUI.Button(new Rect(RuntimeServices.UnboxSingle(openfeintwidth), helpwindowfunRect.height * 0.725f, helpwindowfunRect.width * 0.6f, helpwindowfunRect.height * 0.2f), "Continue"))
+		if (GUI.Button(new Rect(openfeintwidth, helpwindowfunRect.height * 0.725f, helpwindowfunRect.width * 0.6f, helpwindowfunRect.height * 0.2f), "Continue"))
 		{
 			Time.timeScale = 1f;
 			raycast = true;
@@ -260,19 +258,19 @@ public class MainCamera : MonoBehaviour
 	public virtual void escapewindowfun()
 	{
 		openfeintwidth = escapewindowfunRect.width * 0.18f;
-		object openfeintwidth1 = default(object);
+		float openfeintwidth1;
 		if (MadLevelManager.MadLevelProfile.GetProfileInteger("SH_ipad") == 0) openfeintwidth1 = escapewindowfunRect.width * 0.17f;
 		else openfeintwidth1 = escapewindowfunRect.width * 0.22f;
 		if (!hiscorescreen) GUI.DrawTexture(new Rect(0, 0, escapewindowfunRect.height * 1.12f, escapewindowfunRect.height * 1.12f), escapeBG, ScaleMode.StretchToFill);
 		else GUI.DrawTexture(new Rect(0, 0, escapewindowfunRect.height * 1.12f, escapewindowfunRect.height * 1.12f), escapeBG, ScaleMode.StretchToFill);
 		GUI.skin = ski1;
 		GUI.Label(new Rect(escapewindowfunRect.x * escapelevelname1, escapewindowfunRect.y * escapelevelname2, 500, 100), levelname);
-		if (GUI.Button(new Rect(RuntimeServices.UnboxSingle(openfeintwidth1), escapewindowfunRect.height * 0.325f, escapewindowfunRect.width * 0.6f, escapewindowfunRect.height * 0.2f), "Try Again"))
+		if (GUI.Button(new Rect(openfeintwidth1, escapewindowfunRect.height * 0.325f, escapewindowfunRect.width * 0.6f, escapewindowfunRect.height * 0.2f), "Try Again"))
 		{
 			Time.timeScale = 1;
 			MadLevelManager.MadLevel.ReloadCurrent();
 		}
-		if (GUI.Button(new Rect(RuntimeServices.UnboxSingle(openfeintwidth1), escapewindowfunRect.height * 0.525f, escapewindowfunRect.width * 0.6f, escapewindowfunRect.height * 0.2f), "Continue"))
+		if (GUI.Button(new Rect(openfeintwidth1, escapewindowfunRect.height * 0.525f, escapewindowfunRect.width * 0.6f, escapewindowfunRect.height * 0.2f), "Continue"))
 		{
 			timer = true;
 			Time.timeScale = 1;
@@ -280,7 +278,7 @@ public class MainCamera : MonoBehaviour
 			raycast = true;
 			levelmenudisplay = false;
 		}
-		if (GUI.Button(new Rect(RuntimeServices.UnboxSingle(openfeintwidth1), escapewindowfunRect.height * 0.725f, escapewindowfunRect.width * 0.6f, escapewindowfunRect.height * 0.2f), "LevelSelect"))
+		if (GUI.Button(new Rect(openfeintwidth1, escapewindowfunRect.height * 0.725f, escapewindowfunRect.width * 0.6f, escapewindowfunRect.height * 0.2f), "LevelSelect"))
 		{
 			Time.timeScale = 1;
 			MadLevelManager.MadLevel.LoadLevelByName("LevelSelect");
@@ -297,8 +295,8 @@ public class MainCamera : MonoBehaviour
 	{
 		openfeintwidth = windowfunRect.width * 0.17f;
 		float starwidth1 = windowfunRect.width * 0.09f;
-		object preloadstar = windowfunRect.y * -80;
-		object preloadstar1 = windowfunRect.y * -105;
+		float preloadstar = windowfunRect.y * -80;
+		float preloadstar1 = windowfunRect.y * -105;
 		if (displayscore + tempbonuspoint > MadLevelManager.MadLevelProfile.GetProfileInteger("SH_" + MadLevelManager.MadLevel.currentLevelName + "_hiscore"))
 		{
 			int hiscoreindicator = displayscore + tempbonuspoint;
@@ -373,52 +371,52 @@ public class MainCamera : MonoBehaviour
         GUI.skin = ski2;
         if (finalscreen.starcount == 3)
         {
-			Rect localRect = new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1);
+			Rect localRect = new Rect(windowfunRect.x * 0.7f, preloadstar, starwidth1, starwidth1);
 			GUI.Label(localRect, star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar, starwidth1, starwidth1), star[0]);
         }
         if (finalscreen.starcount == 2)
         {
-            GUI.Label(new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar, starwidth1, starwidth1), star[1]);
         }
         if (finalscreen.starcount == 1)
         {
-            GUI.Label(new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[1]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar, starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar, starwidth1, starwidth1), star[1]);
         }
         if (finalscreen.starcount == 0)
         {
-            GUI.Label(new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[1]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[1]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar), starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar, starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar, starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar, starwidth1, starwidth1), star[1]);
         }
         if (MadLevelManager.MadLevelProfile.GetProfileInteger("SH_" + MadLevelManager.MadLevel.currentLevelName + "_hiscore_star") == 3)
         {
-            GUI.Label(new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar1, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar1, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar1, starwidth1, starwidth1), star[0]);
         }
         if (MadLevelManager.MadLevelProfile.GetProfileInteger("SH_" + MadLevelManager.MadLevel.currentLevelName + "_hiscore_star") == 2)
         {
-            GUI.Label(new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar1, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar1, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar1, starwidth1, starwidth1), star[1]);
         }
         if (MadLevelManager.MadLevelProfile.GetProfileInteger("SH_" + MadLevelManager.MadLevel.currentLevelName + "_hiscore_star") == 1)
         {
-            GUI.Label(new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[0]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[1]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar1, starwidth1, starwidth1), star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar1, starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar1, starwidth1, starwidth1), star[1]);
         }
         if (MadLevelManager.MadLevelProfile.GetProfileInteger("SH_" + MadLevelManager.MadLevel.currentLevelName + "_hiscore_star") == 0)
         {
-            GUI.Label(new Rect(windowfunRect.x * 0.7f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[1]);
-            GUI.Label(new Rect(windowfunRect.x * 0.9f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[1]);
-            GUI.Label(new Rect(windowfunRect.x * 1.1f, RuntimeServices.UnboxSingle(preloadstar1), starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar1, starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar1, starwidth1, starwidth1), star[1]);
+            GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar1, starwidth1, starwidth1), star[1]);
         }
     }
 

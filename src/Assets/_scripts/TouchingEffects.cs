@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -19,13 +18,13 @@ public class TouchingEffects : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		jailtransform = new UnityEngine.Vector3[UnityScript.Lang.Extensions.get_length(jail)];
-		ivalue = new int[UnityScript.Lang.Extensions.get_length(jail)];
-		if (UnityScript.Lang.Extensions.get_length(jailbroken) > 0)
+		jailtransform = new UnityEngine.Vector3[jail.Length];
+		ivalue = new int[jail.Length];
+		if (jailbroken.Length > 0)
 		{
-			@object = new GameObject[2 * UnityScript.Lang.Extensions.get_length(jail)];
+			@object = new GameObject[2 * jail.Length];
 		}
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(jail); i++)
+		for (int i = 0; i < jail.Length; i++)
 		{
 			ivalue[i] = 0;
 			jailtransform[i] = jail[i].transform.position;
@@ -35,13 +34,13 @@ public class TouchingEffects : MonoBehaviour
 	public virtual void Update()
 	{
 		i = 0;
-		while (i < UnityScript.Lang.Extensions.get_length(jail))
+		while (i < jail.Length)
 		{
-			if (!jail[i] && ones < UnityScript.Lang.Extensions.get_length(jail) && ivalue[i] == 0)
+			if (!jail[i] && ones < jail.Length && ivalue[i] == 0)
 			{
-				ivalue[i] = UnityScript.Lang.Extensions.get_length(jail) + 1;
+				ivalue[i] = jail.Length + 1;
 				ones++;
-				if (UnityScript.Lang.Extensions.get_length(jailbroken) > 0)
+				if (jailbroken.Length > 0)
 				{
 					@object[numobject] = (GameObject) UnityEngine.Object.Instantiate(jailbroken[0],new UnityEngine.Vector3(jailtransform[i].x,jailtransform[i].y,jailtransform[i].z - 1),transform.rotation);
 					numobject++;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -46,7 +45,7 @@ public class finalwinorlose : MonoBehaviour
 			 int i;
 			 i = default(int);
 			i = 0;
-			while (i < UnityScript.Lang.Extensions.get_length(gameobj))
+			while (i < gameobj.Length)
 			{
 			if (!gameobj[i])
 			{
@@ -63,7 +62,7 @@ public class finalwinorlose : MonoBehaviour
 			}
 				i++;
 			}
-			if (objectdestroyed >= UnityScript.Lang.Extensions.get_length(gameobj) && ones)
+			if (objectdestroyed >= gameobj.Length && ones)
 			{
 				ones = false;
 				maintime.timer = false;
@@ -75,7 +74,7 @@ public class finalwinorlose : MonoBehaviour
 			 	Application.LoadLevel(Application.loadedLevel);
 			 }
 			 i = 0;
-			while (i < UnityScript.Lang.Extensions.get_length(villen))
+			while (i < villen.Length)
 			{
 			if (!villen[i])
 			{
@@ -92,7 +91,7 @@ public class finalwinorlose : MonoBehaviour
 			}
 				i++;
 			}
-			if (villenobjectdestroyed >= UnityScript.Lang.Extensions.get_length(villen) && ones1)
+			if (villenobjectdestroyed >= villen.Length && ones1)
 			{
 				ones1 = false;
 				maintime.destroyjail = true;

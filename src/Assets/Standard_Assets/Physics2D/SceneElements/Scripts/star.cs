@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class star : UnityEngine.MonoBehaviour
