@@ -88,13 +88,12 @@ public class MainCamera : MonoBehaviour
         if (nexleve)
         {
             curname = currentlevel[(currentlevel.Length - 2)] + string.Empty + currentlevel[(currentlevel.Length - 1)];
-            int levelname = int.Parse(curname) + 1;
-            if (levelname <= 9)
+            int nextlevel = int.Parse(curname) + 1;
+            if (nextlevel <= 9)
             {
-                string levelname1 = "0" + levelname;
-                nextlevelname = "Level" + levelname1;
+                nextlevelname = "Level0" + nextlevel;
             }
-            else nextlevelname = "Level" + levelname;
+            else nextlevelname = "Level" + nextlevel;
         }
         else curname = "1" + currentlevel[(currentlevel.Length - 2)] + string.Empty + currentlevel[(currentlevel.Length - 1)];
 	}
@@ -104,9 +103,8 @@ public class MainCamera : MonoBehaviour
 		if (score > 0 && Event.current.type == EventType.Repaint) animscorefun();
         if (guidisplay)
         {
-			float alphavalue = 1;
 			Color newcolor = GUI.color;
-			newcolor.a = alphavalue;
+			newcolor.a = 1;
 			GUI.color = newcolor;
             if (timer && Event.current.type == EventType.Repaint)
             {
@@ -203,25 +201,19 @@ public class MainCamera : MonoBehaviour
             else helpwindowfunRect = GUI.Window(0, new Rect(windowscreenx, windowscreeny, Mathf.Round(Screen.width * 0.45f), Mathf.Round(Screen.height * 0.55f)), id => helpmenu(), "");
         }
         GUI.skin = ski2;
-        if (!(alphavalue1 >= 25))
+        if (alphavalue1 < 25)
         {
             alphavalue = Mathf.SmoothStep(0, 1, Time.time);
-			float alphavalue2;
-			Color newcolor1;
-			alphavalue2 = alphavalue;
-			newcolor1 = GUI.color;
-			newcolor1.a = alphavalue2;
+			Color newcolor1 = GUI.color;
+			newcolor1.a = alphavalue;
 			GUI.color = newcolor1;
             if (Event.current.type == EventType.Repaint) alphavalue1 += 2 * Time.deltaTime;
         }
         else
         {
             alphavalue = Mathf.SmoothStep(10, 0, Time.time);
-			float alphavalue3;
-			Color newcolor2;
-			alphavalue3 = alphavalue;
-			newcolor2 = GUI.color;
-			newcolor2.a = alphavalue3;
+			Color newcolor2 = GUI.color;
+			newcolor2.a = alphavalue;
             GUI.color = newcolor2;
         }
         GUI.Label(new Rect(Screen.width * levelname1, Screen.height * levelname2, 700, 100), levelname);
@@ -299,7 +291,6 @@ public class MainCamera : MonoBehaviour
 		float preloadstar1 = windowfunRect.y * -105;
 		if (displayscore + tempbonuspoint > MadLevelManager.MadLevelProfile.GetProfileInteger("SH_" + MadLevelManager.MadLevel.currentLevelName + "_hiscore"))
 		{
-			int hiscoreindicator = displayscore + tempbonuspoint;
 			MadLevelManager.MadLevelProfile.SetProfileInteger("SH_" + MadLevelManager.MadLevel.currentLevelName + "_hiscore", displayscore + tempbonuspoint);
 			hiscorescreen = true;
 		}
@@ -371,8 +362,7 @@ public class MainCamera : MonoBehaviour
         GUI.skin = ski2;
         if (finalscreen.starcount == 3)
         {
-			Rect localRect = new Rect(windowfunRect.x * 0.7f, preloadstar, starwidth1, starwidth1);
-			GUI.Label(localRect, star[0]);
+            GUI.Label(new Rect(windowfunRect.x * 0.7f, preloadstar, starwidth1, starwidth1), star[0]);
             GUI.Label(new Rect(windowfunRect.x * 0.9f, preloadstar, starwidth1, starwidth1), star[0]);
             GUI.Label(new Rect(windowfunRect.x * 1.1f, preloadstar, starwidth1, starwidth1), star[0]);
         }
@@ -423,7 +413,7 @@ public class MainCamera : MonoBehaviour
 	public virtual void animscorefun()
 	{
 		wait += Time.deltaTime;
-		if (!(wait <= 0.0001f))
+		if (wait > 0.0001f)
 		{
 			wait = 0;
 			displayscore += 100;
@@ -436,8 +426,7 @@ public class MainCamera : MonoBehaviour
 	{
 		for (; ; )
 		{
-			RaycastHit hitt = default(RaycastHit);
-			Touch touch = default(Touch);
+			RaycastHit hitt;
 			mousepos = Input.mousePosition;
 			if (raycast)
 			{

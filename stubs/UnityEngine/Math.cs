@@ -126,10 +126,6 @@ namespace UnityEngine
 
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
-    public struct Touch
-    {
-    }
-
     public static class Mathf
     {
         public const float Deg2Rad = (float)(Math.PI / 180);
