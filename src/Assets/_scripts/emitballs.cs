@@ -31,37 +31,37 @@ public class emitballs : MonoBehaviour
 			if (ballnumber == 1 && redball)
 			{
 				obj = (GameObject) UnityEngine.Object.Instantiate(redball,transform.position,transform.rotation);
-				(obj.gameObject).name="GreenBall";
+				obj.name="GreenBall";
 				obj.rigidbody.AddForce(transform.up * power);
 			}
 			if (ballnumber == 2 && blueball)
 			{
 				obj = (GameObject) UnityEngine.Object.Instantiate(blueball,transform.position,transform.rotation);
-				(obj.gameObject).name="RedBall"; 
+				obj.name="RedBall"; 
 				obj.rigidbody.AddForce(transform.up * power);
 			}
 			if (ballnumber == 3 && yellowball)
 			{
 				obj = (GameObject) UnityEngine.Object.Instantiate(yellowball,transform.position,transform.rotation);
-				(obj.gameObject).name="YellowBall";
+				obj.name="YellowBall";
 				obj.rigidbody.AddForce(transform.up * power);
 			}
 			if (ballnumber == 4 && redbox)
 			{
 				obj = (GameObject) UnityEngine.Object.Instantiate(redbox,transform.position,transform.rotation);
-				(obj.gameObject).name="RedBox";
+				obj.name="RedBox";
 				obj.rigidbody.AddForce(transform.up * power);
 			}
 			if (ballnumber == 5 && bluebox)
 			{
 				obj = (GameObject) UnityEngine.Object.Instantiate(bluebox,transform.position,transform.rotation);
-				(obj.gameObject).name="GreenBox";
+				obj.name="GreenBox";
 				obj.rigidbody.AddForce(transform.up * power);
 			}
 			if (ballnumber == 6 && yellowbox)
 			{
 				obj = (GameObject) UnityEngine.Object.Instantiate(yellowbox,transform.position,UnityEngine.Quaternion.Euler(transform.rotation.x,-180,transform.rotation.z));
-				(obj.gameObject).name="YellowBox";
+				obj.name="YellowBox";
 				obj.rigidbody.AddForce(transform.up * power);
 			}
 		}

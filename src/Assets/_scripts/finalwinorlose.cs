@@ -42,9 +42,7 @@ public class finalwinorlose : MonoBehaviour
 	public virtual void DoUpdate()
 	{
 		
-			 int i;
-			 i = default(int);
-			i = 0;
+			 int i = 0;
 			while (i < gameobj.Length)
 			{
 			if (!gameobj[i])

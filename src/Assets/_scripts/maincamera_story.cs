@@ -123,7 +123,6 @@ public class maincamera_story : MonoBehaviour
 		while (true)
 		{
 			 UnityEngine.RaycastHit hitt;
-			 hitt = default(UnityEngine.RaycastHit);
 			if (Input.GetMouseButtonDown(0))
 			{ 
 					UnityEngine.Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);

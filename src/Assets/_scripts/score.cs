@@ -19,7 +19,7 @@ public class score : MonoBehaviour
 		{
 			ones = false;
 			temp=MadLevelManager.MadLevelProfile.GetProfileInteger("unisuperhero_currentscore");
-			textdisplay.text = string.Concat("Score :",temp);
+			textdisplay.text = "Score :" + temp;
 		}
 	}
 }

@@ -28,7 +28,7 @@ public class People_TextureAnimation : MonoBehaviour
     {
         if (!animation.isPlaying)
             idealaniamtion();
-        if ((bool)jail && !box)
+        if (jail && !box)
         {
             if (changecolor == 1)
             {

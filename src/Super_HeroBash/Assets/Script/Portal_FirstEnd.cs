@@ -33,7 +33,7 @@ public class Portal_FirstEnd : MonoBehaviour
 
     public virtual void Update()
     {
-        if ((bool)Obj && ones)
+        if (Obj && ones)
         {
             ones = false;
             Obj.transform.position = portal.transform.position;

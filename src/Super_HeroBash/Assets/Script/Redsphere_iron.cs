@@ -21,7 +21,7 @@ public class Redsphere_iron : MonoBehaviour
         {
             rigidbody.Sleep();
             childdisable1.star = true;
-            if ((bool)part)
+            if (part)
                 Instantiate(part, transform.position, transform.rotation);
         }
         if (collision.gameObject.name == objectnamebox)
@@ -29,7 +29,7 @@ public class Redsphere_iron : MonoBehaviour
             slep = true;
             rigidbody.Sleep();
             childdisable1.star = true;
-            if ((bool)part)
+            if (part)
                 Instantiate(part, new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.5f), transform.rotation);
         }
     }

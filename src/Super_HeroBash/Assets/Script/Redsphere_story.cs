@@ -32,9 +32,9 @@ public class Redsphere_story : MonoBehaviour
             {
                 ones = false;
                 childdisable1.star = true;
-                if ((bool)part)
+                if (part)
                     Instantiate(part, transform.position, transform.rotation);
-                if ((bool)score)
+                if (score)
                     Instantiate(score, new Vector3(transform.position.x, transform.position.y, transform.position.z - 1f), Quaternion.identity);
             }
         if (collision.gameObject.name == objectnamebox)
@@ -43,9 +43,9 @@ public class Redsphere_story : MonoBehaviour
                 slep = true;
                 ones = false;
                 childdisable1.star = true;
-                if ((bool)part)
+                if (part)
                     Instantiate(part, new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.5f), transform.rotation);
-                if ((bool)score)
+                if (score)
                     Instantiate(score, new Vector3(transform.position.x, transform.position.y, transform.position.z - 1f), Quaternion.identity);
             }
         if (collision.gameObject.name == "left")

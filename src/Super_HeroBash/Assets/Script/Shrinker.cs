@@ -26,7 +26,7 @@ public class Shrinker : MonoBehaviour
 
     public virtual void Update()
     {
-        if (ones && (bool)obj)
+        if (ones && obj)
         {
             ones = false;
             obj.transform.localScale = new Vector3(obj.transform.localScale.x * scalevalue, obj.transform.localScale.y * scalevalue, obj.transform.localScale.z * scalevalue);

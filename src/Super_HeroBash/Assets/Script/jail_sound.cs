@@ -18,7 +18,7 @@ public class jail_sound : MonoBehaviour
         if (jail.Length > 0)
         {
             for (var a = 0; a < jail.Length; a++)
-                if ((!(bool)jail[a] && jailbroken[a] != 0))
+                if (!jail[a] && jailbroken[a] != 0)
                 {
                     jailbroken[a] = 0;
                     audio.PlayOneShot(sound);

@@ -31,7 +31,7 @@ public class villensound : UnityEngine.MonoBehaviour
     public virtual void soundplay()
     {
         timevar = timevar + 2.0f * UnityEngine.Time.deltaTime;
-        if (!(timevar < 6))
+        if (timevar >= 6)
         {
             timevar = 0;
             playsoundfile = true;
