@@ -11,10 +11,6 @@ public class finalscreen : MonoBehaviour
 	public int starcount;
 	public bool wait;
 	
-	public finalscreen()
-	{
-	}
-	
 	public virtual void Update()
 	{
 		if (starcount == 0 && wait)

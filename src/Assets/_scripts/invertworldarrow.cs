@@ -8,10 +8,6 @@ public class invertworldarrow : MonoBehaviour
 	public Texture2D[] tex;
 	public float levelnum;
 	
-	public invertworldarrow()
-	{
-	}
-	
 	public virtual void Update()
 	{
 		renderer.material.SetTexture("_MainTex",tex[UnityEngine.Mathf.CeilToInt(levelnum)]);

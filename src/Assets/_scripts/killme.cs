@@ -8,10 +8,6 @@ public class killme : MonoBehaviour
 	public bool kill;
 	public GameObject par;
 	
-	public killme()
-	{
-	}
-	
 	public virtual void Update()
 	{
 		if (PlayerPrefs.GetInt("unisuperhero_invertworld") != 0)

@@ -7,10 +7,6 @@ public class parentdestory : MonoBehaviour
 {
 	public GameObject child;
 	
-	public parentdestory()
-	{
-	}
-	
 	
 	public virtual void Update()
 	{

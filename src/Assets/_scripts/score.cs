@@ -9,10 +9,6 @@ public class score : MonoBehaviour
 	private int temp;
 	public TextMesh textdisplay;
 	
-	public score()
-	{
-	}
-	
 	public virtual void Update()
 	{
 		if (ones)

@@ -45,8 +45,4 @@ public class star : UnityEngine.MonoBehaviour
         yield return new UnityEngine.WaitForSeconds(1.0f);
         maintime.endlevel = true;
     }
-
-    public virtual void Main()
-    {
-    }
 }

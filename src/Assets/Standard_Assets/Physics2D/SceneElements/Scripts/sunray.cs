@@ -6,8 +6,4 @@ public class sunray : UnityEngine.MonoBehaviour
     {
         transform.Rotate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -37,8 +37,4 @@ public class villensound : UnityEngine.MonoBehaviour
             playsoundfile = true;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

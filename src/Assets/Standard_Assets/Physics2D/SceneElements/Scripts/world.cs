@@ -15,8 +15,4 @@ public class world : UnityEngine.MonoBehaviour
             animin = false;
                 animation.Play("Level42");}
     }
-
-    public virtual void Main()
-    {
-    }
 }

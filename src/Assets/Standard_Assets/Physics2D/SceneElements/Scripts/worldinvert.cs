@@ -24,8 +24,4 @@ public class worldinvert : UnityEngine.MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
