@@ -8,7 +8,7 @@ public class Villen_TextureAnimation : MonoBehaviour
 	public Texture2D[] tex;
 	public float levelnum;
 	public string animstate;
-	private float b;
+	private float idletime;
 	
 	public Villen_TextureAnimation()
 	{
@@ -19,17 +19,17 @@ public class Villen_TextureAnimation : MonoBehaviour
 	{
 		if (!animation.isPlaying)
 		{
-			idealaniamtion();
+			idleanimation();
 		}
 		renderer.material.SetTexture("_MainTex",tex[UnityEngine.Mathf.CeilToInt(levelnum)]);
 	}
 	
-	public virtual void idealaniamtion()
+	public virtual void idleanimation()
 	{
-		b += UnityEngine.Time.deltaTime * 2;
-		if (b > UnityEngine.Random.Range(5,15))
+		idletime += UnityEngine.Time.deltaTime * 2;
+		if (idletime > UnityEngine.Random.Range(5,15))
 		{ 
-			b=0;
+			idletime=0;
 			animation.Play(animstate);
 		}
 	}

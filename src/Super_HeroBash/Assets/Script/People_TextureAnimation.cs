@@ -12,7 +12,7 @@ public class People_TextureAnimation : MonoBehaviour
     public int changecolor = 1;
     public GameObject jail;
     public float levelnum;
-    private float b;
+    private float idletime;
     private bool ones = true;
     public string objectname = string.Empty;
     public string objectnamebox = string.Empty;
@@ -27,7 +27,7 @@ public class People_TextureAnimation : MonoBehaviour
     public virtual void Update()
     {
         if (!animation.isPlaying)
-            idealaniamtion();
+            idleanimation();
         if (jail && !box)
         {
             if (changecolor == 1)
@@ -83,12 +83,12 @@ public class People_TextureAnimation : MonoBehaviour
         }
     }
 
-    public virtual void idealaniamtion()
+    public virtual void idleanimation()
     {
-        b = b + Time.deltaTime * 2;
-        if (b > Random.Range(5, 15))
+        idletime = idletime + Time.deltaTime * 2;
+        if (idletime > Random.Range(5, 15))
         {
-            b = 0;
+            idletime = 0;
             animation.Play("redball_normal");
         }
     }
