@@ -3,9 +3,9 @@ using Xunit;
 
 public class LevelTests
 {
-    // Job 1: level start and HUD.
+    // Level start and HUD.
     [Fact]
-    public void Job1_LevelStartResetsAndHudCountsTheScoreUp()
+    public void LevelStartResetsAndHudCountsTheScoreUp()
     {
         Play.Load("Level01");
         PlayerPrefs.SetInt("unisuperhero_currentscore", 300);
@@ -23,9 +23,9 @@ public class LevelTests
         Assert.Contains("Score : 1000", Play.Labels());
     }
 
-    // Job 1: the timer bar runs down and the stars follow the elapsed time (thresholds 36, 72, 110).
+    // The timer bar runs down and the stars follow the elapsed time (thresholds 36, 72, 110).
     [Fact]
-    public void Job1_StarsFallAtEachTimeThresholdAndTheTimerStops()
+    public void StarsFallAtEachTimeThresholdAndTheTimerStops()
     {
         Play.Load("Level01");
         var main = Play.Get<MainCamera>("MainCamera");
@@ -42,9 +42,9 @@ public class LevelTests
         Assert.False(main.timer);
     }
 
-    // Job 2: tapping breaks the block at once, the jail only once every villain is gone.
+    // Tapping breaks the block at once, the jail only once every villain is gone.
     [Fact]
-    public void Job2_TapBreaksTheBlockAndTheJailAfterTheVillains()
+    public void TapBreaksTheBlockAndTheJailAfterTheVillains()
     {
         Play.Load("Level01");
         Play.Run("click 160 448", "click 608 384");
@@ -56,9 +56,9 @@ public class LevelTests
         Assert.Contains("Score : 6000", Play.Labels());
     }
 
-    // Job 3: pause menu; job 2: a click does nothing while a menu is up.
+    // Pause menu; a click does nothing while a menu is up.
     [Fact]
-    public void Job3_PauseStopsTimeAndItsButtonsResumeReloadOrLeave()
+    public void PauseStopsTimeAndItsButtonsResumeReloadOrLeave()
     {
         Play.Load("Level01");
         Play.Run("wait 0.1");
@@ -86,9 +86,9 @@ public class LevelTests
         Assert.Equal(1, Time.timeScale);
     }
 
-    // Job 4: help menu.
+    // Help menu.
     [Fact]
-    public void Job4_HelpButtonOpensTheHelpWindowAndPage()
+    public void HelpButtonOpensTheHelpWindowAndPage()
     {
         Play.Load("Level01");
         Play.Run("wait 0.1");
@@ -110,9 +110,9 @@ public class LevelTests
         Assert.Contains("Help", GUI.buttons.ConvertAll(b => b.Key));
     }
 
-    // Job 5: level complete, what it saves, and Next.
+    // Level complete, what it saves, and Next.
     [Fact]
-    public void Job5_LevelCompleteShowsScoreBonusHiScoreAndSaves()
+    public void LevelCompleteShowsScoreBonusHiScoreAndSaves()
     {
         Play.Load("Level01");
         Play.Win();
@@ -129,9 +129,9 @@ public class LevelTests
         Assert.Equal(1, PlayerPrefs.GetInt("Level01_completed"));
     }
 
-    // Job 5: the bonus counts up frame by frame to the time bonus.
+    // The bonus counts up frame by frame to the time bonus.
     [Fact]
-    public void Job5_BonusCountsUp()
+    public void BonusCountsUp()
     {
         Play.Load("Level01");
         Play.Run("hit villen RedBall", "wait 2", "click 608 384", "hit RedBall RedBox", "wait 4.75");
@@ -141,9 +141,9 @@ public class LevelTests
         Assert.Contains("Bonus : 1000", Play.Labels());
     }
 
-    // Job 5: a slow finish has only sad stars, no star points, a smaller time bonus, and an unlocked level (5) is saved as completed without stars (4).
+    // A slow finish has only sad stars, no star points, a smaller time bonus, and an unlocked level (5) is saved as completed without stars (4).
     [Fact]
-    public void Job5_NoStarsGiveNoStarPoints()
+    public void NoStarsGiveNoStarPoints()
     {
         Play.Load("Level01");
         PlayerPrefs.SetInt("SH_Level01", 5);
@@ -155,9 +155,9 @@ public class LevelTests
         Assert.Equal(0, PlayerPrefs.GetInt("Level01_star_1"));
     }
 
-    // Job 5: the hi-score is saved only when beaten; Retry reloads the level.
+    // The hi-score is saved only when beaten; Retry reloads the level.
     [Fact]
-    public void Job5_HiScoreKeptUnlessBeatenAndRetryReloads()
+    public void HiScoreKeptUnlessBeatenAndRetryReloads()
     {
         Play.Load("Level01");
         PlayerPrefs.SetInt("SH_Level01_hiscore", 20000);
@@ -168,9 +168,9 @@ public class LevelTests
         Assert.Equal("Level01", Application.loadedLevelName);
     }
 
-    // Job 5: Next on the last level sets the credits and loads LevelSelect.
+    // Next on the last level sets the credits and loads LevelSelect.
     [Fact]
-    public void Job5_NextOnTheLastLevelLoadsLevelSelect()
+    public void NextOnTheLastLevelLoadsLevelSelect()
     {
         Play.Load("Level02");
         Play.Win();
@@ -179,17 +179,17 @@ public class LevelTests
         Assert.Equal(1, PlayerPrefs.GetInt("SH_credits"));
     }
 
-    // Job 5 (issue 6): a level's next level is its own number plus one.
+    // A level's next level is its own number plus one.
     [Fact]
-    public void Job5_NextLevelNameFollowsTheCurrentNumber()
+    public void NextLevelNameFollowsTheCurrentNumber()
     {
         Play.Load("Level09", () => Play.New<MainCamera>("MainCamera"));
         Assert.Equal("Level10", Play.Get<MainCamera>("MainCamera").nextlevelname);
     }
 
-    // Job 11: a ball that falls out reloads the level, once.
+    // A ball that falls out reloads the level, once.
     [Fact]
-    public void Job11_BallFallingOutReloadsTheLevelOnce()
+    public void BallFallingOutReloadsTheLevelOnce()
     {
         Play.Load("Level01");
         GameObject ball = GameObject.Find("RedBall");

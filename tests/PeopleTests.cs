@@ -3,9 +3,9 @@ using Xunit;
 
 public class PeopleTests
 {
-    // Job 6: a person touching its own box sleeps, spawns its particles and score, fades out and counts 1000.
+    // A person touching its own box sleeps, spawns its particles and score, fades out and counts 1000.
     [Fact]
-    public void Job6_PersonTouchingItsBoxIsRescued()
+    public void PersonTouchingItsBoxIsRescued()
     {
         Play.Load("Level01");
         Play.Run("wait 0.05", "hit RedBall RedBox");
@@ -19,9 +19,9 @@ public class PeopleTests
         Assert.Contains("Score : 1000", Play.Labels());
     }
 
-    // Job 6: the colour changer recolours a person (name, box name, texture) and removes a villain with smoke and score.
+    // The colour changer recolours a person (name, box name, texture) and removes a villain with smoke and score.
     [Fact]
-    public void Job6_ColourChangerRecoloursThePersonAndRemovesVillains()
+    public void ColourChangerRecoloursThePersonAndRemovesVillains()
     {
         Play.Load("Level01");
         PeopleColorChanger changer = null;
@@ -47,9 +47,9 @@ public class PeopleTests
         Assert.True(GameObject.Find("points(Clone)"));
     }
 
-    // Job 6: a box person hit by the object it names fades with its clip and is removed when the clip ends; others leave it be.
+    // A box person hit by the object it names fades with its clip and is removed when the clip ends; others leave it be.
     [Fact]
-    public void Job6_BoxPersonHitByItsObjectFadesAndIsRemoved()
+    public void BoxPersonHitByItsObjectFadesAndIsRemoved()
     {
         People_Disappear_Cube box = null;
         Play.Load("Test", () =>
@@ -74,9 +74,9 @@ public class PeopleTests
         Assert.False(GameObject.Find("RedCube"));
     }
 
-    // Job 7: a villain hit by the named ball spawns smoke and score, fades, is removed and counts 5000.
+    // A villain hit by the named ball spawns smoke and score, fades, is removed and counts 5000.
     [Fact]
-    public void Job7_VillainHitByTheBallIsKnockedOut()
+    public void VillainHitByTheBallIsKnockedOut()
     {
         Play.Load("Level01");
         Play.Run("wait 0.05");
@@ -91,9 +91,9 @@ public class PeopleTests
         Assert.Contains("Score : 5000", Play.Labels());
     }
 
-    // Jobs 6, 7: a person, a villain or the story's person that lands on the platform "left" moves with it.
+    // A person, a villain or the story's person that lands on the platform "left" moves with it.
     [Fact]
-    public void Job7_PeopleAndVillainsRideThePlatformTheyLandOn()
+    public void PeopleAndVillainsRideThePlatformTheyLandOn()
     {
         foreach (string[] rider in new[] { new[] { "Level01", "RedBall" }, new[] { "Level01", "villen" }, new[] { "Story", "RedBall" } })
         {
@@ -109,9 +109,9 @@ public class PeopleTests
         }
     }
 
-    // Job 7: the villain's sound plays at intervals, and changes to its last sound once the villain is gone.
+    // The villain's sound plays at intervals, and changes to its last sound once the villain is gone.
     [Fact]
-    public void Job7_VillainSoundChangesWhenItIsGone()
+    public void VillainSoundChangesWhenItIsGone()
     {
         villensound sound = null;
         Play.Load("Test", () =>
@@ -131,9 +131,9 @@ public class PeopleTests
         Assert.Equal(new[] { "laugh5" }, Engine.sounds);
     }
 
-    // Job 9: a broken jail leaves two halves pushed apart and a score popup, plays its sound once, and the person cheers.
+    // A broken jail leaves two halves pushed apart and a score popup, plays its sound once, and the person cheers.
     [Fact]
-    public void Job9_BrokenJailSplitsAndSoundsOnce()
+    public void BrokenJailSplitsAndSoundsOnce()
     {
         Play.Load("Level01");
         Play.Run("wait 0.05");

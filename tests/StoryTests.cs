@@ -3,10 +3,10 @@ using Xunit;
 
 public class StoryTests
 {
-    // Job 12: the font by device; the tapped object starts the first animation 5 s later; once both people are
+    // The font by device; the tapped object starts the first animation 5 s later; once both people are
     // gone, "Loading..." and the level 7 s later.
     [Fact]
-    public void Job12_StoryTapAnimatesAndTheLevelLoadsAfterThePeople()
+    public void StoryTapAnimatesAndTheLevelLoadsAfterThePeople()
     {
         Play.Load("Story");
         PlayerPrefs.SetInt("SH_ipad", 1);
@@ -28,9 +28,9 @@ public class StoryTests
         Assert.Equal("Level01", Application.loadedLevelName);
     }
 
-    // Job 12: Skip loads the first level at once.
+    // Skip loads the first level at once.
     [Fact]
-    public void Job12_SkipLoadsTheFirstLevel()
+    public void SkipLoadsTheFirstLevel()
     {
         Play.Load("Story");
         Play.Run("wait 0.05");

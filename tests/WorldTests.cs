@@ -3,12 +3,12 @@ using Xunit;
 
 public class WorldTests
 {
-    // Job 8: a ball in the converter becomes three balls of its colour launched up; the converter's colours.
+    // A ball in the converter becomes three balls of its colour launched up; the converter's colours.
     [Theory]
     [InlineData("RedBall")]
     [InlineData("GreenBall")]
     [InlineData("YellowBall")]
-    public void Job8_ConverterTurnsABallIntoThreeOfItsColour(string ball)
+    public void ConverterTurnsABallIntoThreeOfItsColour(string ball)
     {
         Play.Load("Test", () =>
         {
@@ -34,9 +34,9 @@ public class WorldTests
         Assert.True(GameObject.Find("smoke(Clone)"));
     }
 
-    // Job 8: a portal moves what enters to the other end, one way at a time, and never wood.
+    // A portal moves what enters to the other end, one way at a time, and never wood.
     [Fact]
-    public void Job8_PortalMovesOneWayAtATimeAndNeverWood()
+    public void PortalMovesOneWayAtATimeAndNeverWood()
     {
         Play.Load("Test", () =>
         {
@@ -59,9 +59,9 @@ public class WorldTests
         Assert.Equal(-5, GameObject.Find("GreenBall").transform.position.x);
     }
 
-    // Job 8: the shrinker halves what enters, once for each entry.
+    // The shrinker halves what enters, once for each entry.
     [Fact]
-    public void Job8_ShrinkerHalvesOncePerEntry()
+    public void ShrinkerHalvesOncePerEntry()
     {
         Play.Load("Test", () =>
         {
@@ -74,9 +74,9 @@ public class WorldTests
         Assert.Equal(0.25f, GameObject.Find("RedBall").transform.localScale.x);
     }
 
-    // Job 8: the boost pad pushes only balls, boxes and villains up; the gravity power lifts what it reaches.
+    // The boost pad pushes only balls, boxes and villains up; the gravity power lifts what it reaches.
     [Fact]
-    public void Job8_BoostPadPushesBallsAndGravityPowerLifts()
+    public void BoostPadPushesBallsAndGravityPowerLifts()
     {
         Play.Load("Test", () =>
         {
@@ -99,9 +99,9 @@ public class WorldTests
         Assert.Equal(body.transform, GameObject.Find("glow(Clone)").transform.parent);
     }
 
-    // Job 10: the trigger turns the world and the background and killme faces the camera; the way back undoes it.
+    // The trigger turns the world and the background and killme faces the camera; the way back undoes it.
     [Fact]
-    public void Job10_WorldInversionTurnsKillmeToTheCamera()
+    public void WorldInversionTurnsKillmeToTheCamera()
     {
         Animation scenery = null, background = null;
         Play.Load("Test", () =>
@@ -135,9 +135,9 @@ public class WorldTests
         Assert.Equal(1, (sign.rotation * Vector3.forward).z, 3);
     }
 
-    // Job 13: the score text shows the current score once; the final star bursts; effects remove themselves or with their child.
+    // The score text shows the current score once; the final star bursts; effects remove themselves or with their child.
     [Fact]
-    public void Job13_EffectsShowTheScoreBurstAndRemoveThemselves()
+    public void EffectsShowTheScoreBurstAndRemoveThemselves()
     {
         finalstar burst = null;
         TextMesh text = null;
@@ -171,9 +171,9 @@ public class WorldTests
         Assert.False(GameObject.Find("effect"));
     }
 
-    // Job 14: clouds drift and go past point2; the sky scrolls; rays and menu objects turn; the rope's frame, clip speed and swing on a hit.
+    // Clouds drift and go past point2; the sky scrolls; rays and menu objects turn; the rope's frame, clip speed and swing on a hit.
     [Fact]
-    public void Job14_SceneryMoves()
+    public void SceneryMoves()
     {
         Play.Load("Test", () =>
         {
@@ -204,9 +204,9 @@ public class WorldTests
         Assert.False(GameObject.Find("cloud"));
     }
 
-    // Job 15: volumes follow the music setting, the ambience replays at random intervals, wood knocks after its first second.
+    // Volumes follow the music setting, the ambience replays at random intervals, wood knocks after its first second.
     [Fact]
-    public void Job15_SoundFollowsMusicAmbienceRepeatsWoodKnocksLate()
+    public void SoundFollowsMusicAmbienceRepeatsWoodKnocksLate()
     {
         Play.Load("Level01");
         Engine.Build(() =>
